@@ -45,6 +45,11 @@ public class switchCamera : MonoBehaviour {
 
 	void Start () {
         shell_jo_flag = false;
+        // The counts left of the equipped rod, line and lure, as main.Start and
+        // Shell_Again_Func_Restart store them under s_number_0..8.
+        GlovalScripts.left_S = PlayerPrefs.GetInt("s_number_" + GlovalScripts.stick_Number, 20);
+        GlovalScripts.left_L = PlayerPrefs.GetInt("s_number_" + (GlovalScripts.rope_Index + 3), 20);
+        GlovalScripts.left_F = PlayerPrefs.GetInt("s_number_" + (GlovalScripts.kambuk_num + 6), 20);
 	}
 
 	void Update () {
@@ -114,10 +119,11 @@ public class switchCamera : MonoBehaviour {
         {
            
             // The count-up advances per frame, so its speed depends on frame rate. The reload
-            // follows after 1 s whether or not end_plus_coin was reached. With W_Coin 100 and
-            // one_fish_coin 50, the end is 150 and the step is 5. Below 10 the integer step is 0.
+            // follows after 1 s whether or not end_plus_coin was reached, and the new balance is
+            // stored then. With W_Coin 100 and one_fish_coin 50, the end is 150 and the step is 5.
+            // Below 10 the integer step is 0.
             shell_wait_j_time -= Time.deltaTime;
-            if (plus_coin > end_plus_coin)
+            if (plus_coin + GlovalScripts.one_fish_coin / 10 > end_plus_coin)
             {
                 plus_coin = end_plus_coin;
             }
@@ -128,6 +134,7 @@ public class switchCamera : MonoBehaviour {
             show_Coin.text = plus_coin.ToString();
             if (shell_wait_j_time < 0)
             {
+                PlayerPrefs.SetInt("W_Coin", end_plus_coin);
                 Shell_Again_Func();
                 shell_jo_flag = false;
 

@@ -248,6 +248,11 @@ public class main : MonoBehaviour {
 
         wo_coin_label.text = PlayerPrefs.GetInt("W_Coin").ToString();
 
+        // The equipped rod, line and lure are stored for Start to restore.
+        PlayerPrefs.SetInt("stick_Num", GlovalScripts.stick_Number);
+        PlayerPrefs.SetInt("line_Num", GlovalScripts.rope_Index);
+        PlayerPrefs.SetInt("food_Num", GlovalScripts.kambuk_num);
+
 
 
         // The fill grows by 0.01 each frame, so it takes about 100 frames (roughly 1.7 s at 60
@@ -529,8 +534,8 @@ public class main : MonoBehaviour {
 
         }
 
-        // The label is set by comparing the full 0–8 index with the stored slot.
-        if (stick_Receive_number != GlovalScripts.stick_Number) {
+        // The label is set by comparing the 0–8 index with the equipped slot of its kind.
+        if (stick_Receive_number != (stick_Receive_number < 3 ? GlovalScripts.stick_Number : stick_Receive_number < 6 ? GlovalScripts.rope_Index + 3 : GlovalScripts.kambuk_num + 6)) {
             buy_label_change.text = "buy";
         }
 
@@ -588,25 +593,25 @@ public class main : MonoBehaviour {
 
 
         if (stick_Receive_number >= 3 && stick_Receive_number < 6) {
-            if (stick_Receive_number != GlovalScripts.stick_Number) {
+            if (stick_Receive_number - 3 != GlovalScripts.rope_Index) {
                 if (PlayerPrefs.GetInt("Rope_selected_0") == 1 && stick_Receive_number == 3) {
                     Buy_button_sprite.spriteName = "btn_B3";
                     buy_label_change.text = "In use";
                     // Lines use indices 3–5 in the menu, so 3 is subtracted to get a 0–2 slot; for
                     // example index 4 becomes slot 1.
-                    GlovalScripts.stick_Number = stick_Receive_number - 3;
+                    GlovalScripts.rope_Index = stick_Receive_number - 3;
                     return;
                 }
                 if (PlayerPrefs.GetInt("Rope_selected_1") == 1 && stick_Receive_number == 4) {
                     Buy_button_sprite.spriteName = "btn_B3";
                     buy_label_change.text = "In use";
-                    GlovalScripts.stick_Number = stick_Receive_number - 3;
+                    GlovalScripts.rope_Index = stick_Receive_number - 3;
                     return;
                 }
                 if (PlayerPrefs.GetInt("Rope_selected_2") == 1 && stick_Receive_number == 5) {
                     Buy_button_sprite.spriteName = "btn_B3";
                     buy_label_change.text = "In use";
-                    GlovalScripts.stick_Number = stick_Receive_number - 3;
+                    GlovalScripts.rope_Index = stick_Receive_number - 3;
                     return;
                 }
 
@@ -617,32 +622,32 @@ public class main : MonoBehaviour {
 
                 buy_label_change.text = "In use";
 
-                GlovalScripts.stick_Number = stick_Receive_number - 3;
+                GlovalScripts.rope_Index = stick_Receive_number - 3;
                 return;
             }
 
         }
 
         if (stick_Receive_number >= 6 && stick_Receive_number < 9) {
-            if (stick_Receive_number != GlovalScripts.stick_Number) {
+            if (stick_Receive_number - 6 != GlovalScripts.kambuk_num) {
                 if (PlayerPrefs.GetInt("food_selected_0") == 1 && stick_Receive_number == 6) {
                     Buy_button_sprite.spriteName = "btn_B3";
                     buy_label_change.text = "In use";
                     // Lures use indices 6–8 in the menu, so 6 is subtracted to get a 0–2 slot; for
                     // example index 8 becomes slot 2.
-                    GlovalScripts.stick_Number = stick_Receive_number - 6;
+                    GlovalScripts.kambuk_num = stick_Receive_number - 6;
                     return;
                 }
                 if (PlayerPrefs.GetInt("food_selected_1") == 1 && stick_Receive_number == 7) {
                     Buy_button_sprite.spriteName = "btn_B3";
                     buy_label_change.text = "In use";
-                    GlovalScripts.stick_Number = stick_Receive_number - 6;
+                    GlovalScripts.kambuk_num = stick_Receive_number - 6;
                     return;
                 }
                 if (PlayerPrefs.GetInt("food_selected_2") == 1 && stick_Receive_number == 8) {
                     Buy_button_sprite.spriteName = "btn_B3";
                     buy_label_change.text = "In use";
-                    GlovalScripts.stick_Number = stick_Receive_number - 6;
+                    GlovalScripts.kambuk_num = stick_Receive_number - 6;
                     return;
                 }
 
@@ -653,7 +658,7 @@ public class main : MonoBehaviour {
 
                 buy_label_change.text = "In use";
 
-                GlovalScripts.stick_Number = stick_Receive_number - 6;
+                GlovalScripts.kambuk_num = stick_Receive_number - 6;
                 return;
             }
 
