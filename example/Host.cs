@@ -60,7 +60,7 @@ public static class Host
                 // A click: Type.method, with the UIButton on the named object where the method takes one.
                 string[] tm = w[0].Split('.');
                 Component c = Script(tm[0]);
-                MethodInfo m = c.GetType().GetMethod(tm[1]);
+                MethodInfo m = c.GetType().GetMethod(tm[1]) ?? throw new ArgumentException("no method " + w[0]);
                 m.Invoke(c, m.GetParameters().Length == 1 ? new object[] { Find(w[1]).GetComponent<UIButton>() } : null);
                 break;
         }

@@ -13,12 +13,21 @@ public static class Scenes
 
     public static void Register()
     {
-        Engine.scenes["main menu"] = MainMenu;
-        Engine.scenes["Level_Select"] = () => Add<levelSelect>("levelSelect").wo_coin_label = Add<UILabel>("wo_coin_label");
-        Engine.scenes["loading"] = () => Add<LoadingScript>("LoadingScript").slider = Add<UISlider>("slider").gameObject;
-        Engine.scenes["newLevel_1"] = Level;
-        Engine.scenes["newLevel_2"] = Level;
-        Engine.scenes["newLevel_3"] = Level;
+        Scene("main menu", MainMenu);
+        Scene("Level_Select", () => Add<levelSelect>("levelSelect").wo_coin_label = Add<UILabel>("wo_coin_label"));
+        Scene("loading", () => Add<LoadingScript>("LoadingScript").slider = Add<UISlider>("slider").gameObject);
+        Scene("newLevel_1", Level);
+        Scene("newLevel_2", Level);
+        Scene("newLevel_3", Level);
+    }
+
+    static void Scene(string name, System.Action build)
+    {
+        Engine.scenes[name] = () =>
+        {
+            panels.Clear();
+            build();
+        };
     }
 
     public static bool Shown(GameObject o)
@@ -60,7 +69,6 @@ public static class Scenes
 
     static void MainMenu()
     {
-        panels.Clear();
         Add<gettime>("gettime");
         main m = Add<main>("main");
         m.first_Obj = Obj("first_Obj");
@@ -115,7 +123,6 @@ public static class Scenes
 
     static void Level()
     {
-        panels.Clear();
         switchCamera sc = Add<switchCamera>("switchCamera");
         // The fishing view, the reel view and the result view.
         sc.objects = new[] { Obj("objects[0]"), Obj("objects[1]", null, false), Obj("objects[2]", null, false) };

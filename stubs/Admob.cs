@@ -7,7 +7,7 @@ public class AdmobAd
     public enum BannerAdType { SmartBanner }
     public enum AdLayout { Bottom }
 
-    public string banner = "none";
+    string banner = "none";
 
     public static AdmobAd Instance()
     {
@@ -22,7 +22,7 @@ public class AdmobAd
     protected void Show(string state)
     {
         banner = state;
-        Console.WriteLine("[ad] banner: " + state);
+        Console.WriteLine("[ad] banner: " + banner);
     }
 }
 
