@@ -94,8 +94,8 @@ namespace UnityEngine
             for (int i = doomed.Count - 1; i >= 0; i--)
             {
                 (GameObject o, float t) = doomed[i];
-                doomed[i] = (o, t - Time.deltaTime);
-                if (t - Time.deltaTime <= 0)
+                doomed[i] = (o, t -= Time.deltaTime);
+                if (t <= 0)
                 {
                     o.destroyed = true;
                     objects.Remove(o);
