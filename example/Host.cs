@@ -13,8 +13,7 @@ public static class Host
     public static void Main()
     {
         Scenes.Register();
-        Engine.Load("main menu");
-        Do("wait 0");
+        Load("main menu");
         Print();
         string line;
         while (!Engine.quit && (line = Console.ReadLine()) != null)
@@ -34,6 +33,13 @@ public static class Host
             }
             Print();
         }
+    }
+
+    // Loads the scene at once and runs its first frame.
+    public static void Load(string scene)
+    {
+        Engine.Load(scene);
+        Engine.Frame();
     }
 
     // Carries out one command, then runs a frame (or, for wait, that many seconds of frames).

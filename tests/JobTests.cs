@@ -22,12 +22,6 @@ public class JobTests
         GlovalScripts.fish_Positon = new Vector3(0, 0, 0);
     }
 
-    static void Load(string scene)
-    {
-        Engine.Load(scene);
-        Engine.Frame();
-    }
-
     static void Do(params string[] commands)
     {
         foreach (string command in commands)
@@ -45,7 +39,7 @@ public class JobTests
     [Fact]
     public void MainMenuStartsNewProgress()
     {
-        Load("main menu");
+        Host.Load("main menu");
         Assert.Equal("10000", Text("wo_coin_label"));
         Assert.Equal(20, PlayerPrefs.GetInt("s_number_8"));
         Assert.Equal(new[] { "B_2_1", null, "B_2_1", "B_2_1" }, new[] { 1, 2, 4, 7 }.Select(i => Sprite("Stick_Sprite_" + i)));
@@ -56,14 +50,14 @@ public class JobTests
     public void NegativeBalanceShowsZero()
     {
         PlayerPrefs.SetInt("W_Coin", -50);
-        Load("main menu");
+        Host.Load("main menu");
         Assert.Equal("0", Text("wo_coin_label"));
     }
 
     [Fact]
     public void ShopTabsShowTheChosenList()
     {
-        Load("main menu");
+        Host.Load("main menu");
         Do("main.tools_func", "main.tools_button Line_Button");
         Assert.False(Shown("main_obj"));
         Assert.Equal(new[] { false, true, false }, new[] { "scroll_sprite", "line_scroll", "stick_scroll" }.Select(Shown));
@@ -77,7 +71,7 @@ public class JobTests
     [Fact]
     public void ShopBuysAndEquipsAnItem()
     {
-        Load("main menu");
+        Host.Load("main menu");
         Do("main.tools_func", "main.tools_stick_select Stick_Sprite_5");
         Assert.Equal(new[] { "+ 10 %", "- 600$", "buy" }, new[] { "chLabel_1", "chLabel_2", "buy_label_change" }.Select(Text));
         Assert.Equal("Line_3", Sprite("ch_sprite"));
@@ -98,7 +92,7 @@ public class JobTests
     public void ShopChargesOnlyForNewItemsItCanPay()
     {
         PlayerPrefs.SetInt("W_Coin", 500);
-        Load("main menu");
+        Host.Load("main menu");
         Do("main.tools_stick_select Stick_Sprite_2", "main.tools_buy");
         Assert.Equal(("500", 0, 0), (Text("wo_coin_label"), PlayerPrefs.GetInt("Stick_selected_1"), GlovalScripts.stick_Number));
         Assert.Equal(1f, Host.Find("buy_slider_sprite").GetComponent<UISprite>().fillAmount);
@@ -109,7 +103,7 @@ public class JobTests
     [Fact]
     public void EquippedLineAndLureKeepTheirOwnSlots()
     {
-        Load("main menu");
+        Host.Load("main menu");
         Do("main.tools_stick_select Stick_Sprite_2", "main.tools_buy", "main.tools_stick_select Stick_Sprite_5", "main.tools_buy");
         Do("main.tools_stick_select Stick_Sprite_4", "main.tools_buy", "main.tools_stick_select Stick_Sprite_9", "main.tools_buy");
         Assert.Equal((1, 0, 2), (GlovalScripts.stick_Number, GlovalScripts.rope_Index, GlovalScripts.kambuk_num));
@@ -128,7 +122,7 @@ public class JobTests
         PlayerPrefs.SetInt("score0", 70);
         PlayerPrefs.SetString("ctime0", "today");
         PlayerPrefs.SetString("name1", "stingray");
-        Load("main menu");
+        Host.Load("main menu");
         Do("main.Scoreboard_func");
         Assert.Equal(new[] { true, false }, new[] { "scoreboard_obj", "main_obj" }.Select(Shown));
         Assert.Equal(new[] { "amur", "70", "today", "stingray", "" }, new[] { "score_name[0]", "score_score[0]", "score_date[0]", "score_name[1]", "score_score[1]" }.Select(Text));
@@ -139,7 +133,7 @@ public class JobTests
     [Fact]
     public void QuitAsksFirst()
     {
-        Load("main menu");
+        Host.Load("main menu");
         Do("key Escape");
         Assert.Equal(new[] { true, false }, new[] { "exit_Obj", "first_Obj" }.Select(Shown));
         Do("main.Exit_no");
@@ -152,12 +146,12 @@ public class JobTests
     [Fact]
     public void LevelSelectGoesToLoadingOrBack()
     {
-        Load("main menu");
+        Host.Load("main menu");
         Do("main.main_Func");
         Assert.Equal(("Level_Select", "10000"), (Engine.scene, Text("wo_coin_label")));
         Do("levelSelect.Level_3_Func");
         Assert.Equal(("loading", 4), (Engine.scene, GlovalScripts.level_select));
-        Load("Level_Select");
+        Host.Load("Level_Select");
         Do("key Escape");
         Assert.Equal("main menu", Engine.scene);
     }
@@ -168,7 +162,7 @@ public class JobTests
         for (int level = 2; level <= 4; level++)
         {
             GlovalScripts.level_select = level;
-            Load("loading");
+            Host.Load("loading");
             UISlider slider = Host.Find("slider").GetComponent<UISlider>();
             Do("wait 0");
             Assert.Equal(0.3f, slider.value, 3);
@@ -182,7 +176,7 @@ public class JobTests
     {
         PlayerPrefs.SetInt("W_Coin", 100);
         GlovalScripts.fishing_chaching_flag = true;
-        Load("newLevel_1");
+        Host.Load("newLevel_1");
         Assert.Equal(new[] { false, true, true }, new[] { "objects[0]", "objects[1]", "buler_sprite_obj" }.Select(Shown));
         GlovalScripts.fishing_chaching_flag = false;
         GlovalScripts.next_bubble_window = true;
@@ -201,7 +195,7 @@ public class JobTests
     {
         PlayerPrefs.SetInt("W_Coin", 100);
         GlovalScripts.one_fish_coin = 50;
-        Load("newLevel_1");
+        Host.Load("newLevel_1");
         Do("switchCamera.shell_Jo_func");
         Assert.Equal("105", Text("show_Coin"));
         Do("wait 0.5");
@@ -209,14 +203,14 @@ public class JobTests
         int loaded = Engine.loaded;
         Do("wait 0.6");
         Assert.Equal((loaded + 1, "150", 150), (Engine.loaded, Text("show_Coin"), PlayerPrefs.GetInt("W_Coin")));
-        Load("main menu");
+        Host.Load("main menu");
         Assert.Equal("150", Text("wo_coin_label"));
     }
 
     [Fact]
     public void BestCatchTableKeepsTheHighestScores()
     {
-        Load("newLevel_1");
+        Host.Load("newLevel_1");
         (int fish, int coin)[] catches = { (7, 40), (10, 40), (7, 30) };
         foreach ((int fish, int coin) in catches)
         {
@@ -235,7 +229,7 @@ public class JobTests
     [Fact]
     public void RetryUsesUpTheEquippedTackle()
     {
-        Load("main menu");
+        Host.Load("main menu");
         Do("main.tools_stick_select Stick_Sprite_5", "main.tools_buy", "main.main_Func", "levelSelect.Level_1_Func", "wait 0.2");
         Assert.Equal(new[] { "20", "20", "20" }, Counts());
         Time.timeScale = 0.2f;
@@ -249,7 +243,7 @@ public class JobTests
     [Fact]
     public void RestartsReloadAtNormalSpeed()
     {
-        Load("newLevel_2");
+        Host.Load("newLevel_2");
         foreach (string restart in new[] { "Restart_Jo_func", "Put_out_func", "Shell_Again_Func" })
         {
             Time.timeScale = 0.2f;
@@ -266,7 +260,7 @@ public class JobTests
     [Fact]
     public void SwitchCyclesTheViews()
     {
-        Load("newLevel_1");
+        Host.Load("newLevel_1");
         switchCamera views = (switchCamera)Host.Script("switchCamera");
         foreach (int shown in new[] { 1, 2, 0 })
         {
@@ -279,7 +273,7 @@ public class JobTests
     public void RodFollowsTheFishAndTheReel()
     {
         GlovalScripts.fish_Positon = new Vector3(-10, 0, 0);
-        Load("newLevel_1");
+        Host.Load("newLevel_1");
         Do("wait 1");
         Assert.Equal((30, 35), ((int)Math.Round(At("fishing_stick").localEulerAngles.x), (int)Math.Round(At("fishing_stick").localEulerAngles.z)));
         Do("press reel_button", "wait 1");
@@ -298,7 +292,7 @@ public class JobTests
     [Fact]
     public void LandingLiftsTheFishThenShowsTheResult()
     {
-        Load("newLevel_1");
+        Host.Load("newLevel_1");
         Do("set fishingAnimation.dd true", "wait 2.5");
         Assert.InRange(At("fish").position.y, 15, 18);
         Assert.False(GlovalScripts.next_bubble_window);
@@ -311,7 +305,7 @@ public class JobTests
     public void CameraCastViewAndFollowers()
     {
         GlovalScripts.ThrowBoolFlag = true;
-        Load("newLevel_1");
+        Host.Load("newLevel_1");
         Assert.Equal((31, 333), ((int)Math.Round(At("fish_camera").eulerAngles.x), (int)Math.Round(At("fish_camera").eulerAngles.y)));
         Do("wait 1");
         Assert.InRange(Host.Find("camera").GetComponent<TweenFOV>().fieldOfView, 45, 59);
@@ -328,7 +322,7 @@ public class JobTests
     [Fact]
     public void SceneryMoves()
     {
-        Load("newLevel_1");
+        Host.Load("newLevel_1");
         Do("wait 0.3");
         Assert.InRange(At("light").position.x, -9, 0);
         Do("wait 0.3");
@@ -344,7 +338,7 @@ public class JobTests
         GlovalScripts.next_bubble_window = true;
         Do("wait 1");
         Assert.Equal(0.2f, Time.timeScale);
-        Load("newLevel_1");
+        Host.Load("newLevel_1");
         Assert.Equal(1f, Time.timeScale);
     }
 }
