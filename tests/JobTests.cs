@@ -113,6 +113,8 @@ public class JobTests
         Assert.Equal("bought", Text("buy_label_change"));
         Do("main.tools_stick_select Stick_Sprite_5");
         Assert.Equal("buy", Text("buy_label_change"));
+        Do("main.tools_stick_select Stick_Sprite_7", "main.tools_buy");
+        Assert.Equal((1, 0, 0, "In use"), (GlovalScripts.stick_Number, GlovalScripts.rope_Index, GlovalScripts.kambuk_num, Text("buy_label_change")));
     }
 
     [Fact]
