@@ -38,15 +38,15 @@ public class main : MonoBehaviour {
     public UIButton[] tools_bttn;
     int minuse_val;
 
-    int a, a1, a2;
+    int stick_selected_0, stick_selected_1, stick_selected_2;
 
-    int b, b1, b2;
-    int c1, c2;
+    int rope_selected_0, rope_selected_1, rope_selected_2;
+    int food_selected_1, food_selected_2;
 
-    int c;
-    int first_left_1, first_left_2, first_left_3;
-    int first_left_4, first_left_5, first_left_6;
-    int first_left_7, first_left_8, first_left_9;
+    int food_selected_0;
+    int first_left_0, first_left_1, first_left_2;
+    int first_left_3, first_left_4, first_left_5;
+    int first_left_6, first_left_7, first_left_8;
 
     public UISprite Buy_button_sprite;
 
@@ -86,55 +86,55 @@ public class main : MonoBehaviour {
         PlayerPrefs.SetInt("f_number", GlovalScripts.left_F);
 
 
-        a = PlayerPrefs.GetInt("Stick_selected_0", 1);
-        a1 = PlayerPrefs.GetInt("Stick_selected_1", 0);
-        a2 = PlayerPrefs.GetInt("Stick_selected_2", 0);
+        stick_selected_0 = PlayerPrefs.GetInt("Stick_selected_0", 1);
+        stick_selected_1 = PlayerPrefs.GetInt("Stick_selected_1", 0);
+        stick_selected_2 = PlayerPrefs.GetInt("Stick_selected_2", 0);
 
 
-        b = PlayerPrefs.GetInt("Rope_selected_0", 1);
-        b1 = PlayerPrefs.GetInt("Rope_selected_1", 0);
-        b2 = PlayerPrefs.GetInt("Rope_selected_2", 0);
+        rope_selected_0 = PlayerPrefs.GetInt("Rope_selected_0", 1);
+        rope_selected_1 = PlayerPrefs.GetInt("Rope_selected_1", 0);
+        rope_selected_2 = PlayerPrefs.GetInt("Rope_selected_2", 0);
 
-        c = PlayerPrefs.GetInt("food_selected_0", 1);
-        c1 = PlayerPrefs.GetInt("food_selected_1", 0);
-        c2 = PlayerPrefs.GetInt("food_selected_2", 0);
-
-
-        PlayerPrefs.SetInt("Stick_selected_0", a);
-        PlayerPrefs.SetInt("Stick_selected_1", a1);
-        PlayerPrefs.SetInt("Stick_selected_2", a2);
+        food_selected_0 = PlayerPrefs.GetInt("food_selected_0", 1);
+        food_selected_1 = PlayerPrefs.GetInt("food_selected_1", 0);
+        food_selected_2 = PlayerPrefs.GetInt("food_selected_2", 0);
 
 
-        PlayerPrefs.SetInt("Rope_selected_0", b);
-        PlayerPrefs.SetInt("Rope_selected_1", b1);
-        PlayerPrefs.SetInt("Rope_selected_2", b2);
+        PlayerPrefs.SetInt("Stick_selected_0", stick_selected_0);
+        PlayerPrefs.SetInt("Stick_selected_1", stick_selected_1);
+        PlayerPrefs.SetInt("Stick_selected_2", stick_selected_2);
 
 
-        PlayerPrefs.SetInt("food_selected_0", c);
-        PlayerPrefs.SetInt("food_selected_1", c1);
-        PlayerPrefs.SetInt("food_selected_2", c2);
+        PlayerPrefs.SetInt("Rope_selected_0", rope_selected_0);
+        PlayerPrefs.SetInt("Rope_selected_1", rope_selected_1);
+        PlayerPrefs.SetInt("Rope_selected_2", rope_selected_2);
 
-        first_left_1 = PlayerPrefs.GetInt("s_number_0", 20);
-        first_left_2 = PlayerPrefs.GetInt("s_number_1", 20);
-        first_left_3 = PlayerPrefs.GetInt("s_number_2", 20);
 
-        first_left_4 = PlayerPrefs.GetInt("s_number_3", 20);
-        first_left_5 = PlayerPrefs.GetInt("s_number_4", 20);
-        first_left_6 = PlayerPrefs.GetInt("s_number_5", 20);
+        PlayerPrefs.SetInt("food_selected_0", food_selected_0);
+        PlayerPrefs.SetInt("food_selected_1", food_selected_1);
+        PlayerPrefs.SetInt("food_selected_2", food_selected_2);
 
-        first_left_7 = PlayerPrefs.GetInt("s_number_6", 20);
-        first_left_8 = PlayerPrefs.GetInt("s_number_7", 20);
-        first_left_9 = PlayerPrefs.GetInt("s_number_8", 20);
+        first_left_0 = PlayerPrefs.GetInt("s_number_0", 20);
+        first_left_1 = PlayerPrefs.GetInt("s_number_1", 20);
+        first_left_2 = PlayerPrefs.GetInt("s_number_2", 20);
 
-        PlayerPrefs.SetInt("s_number_0", first_left_1);
-        PlayerPrefs.SetInt("s_number_1", first_left_2);
-        PlayerPrefs.SetInt("s_number_2", first_left_3);
-        PlayerPrefs.SetInt("s_number_3", first_left_4);
-        PlayerPrefs.SetInt("s_number_4", first_left_5);
-        PlayerPrefs.SetInt("s_number_5", first_left_6);
-        PlayerPrefs.SetInt("s_number_6", first_left_7);
-        PlayerPrefs.SetInt("s_number_7", first_left_8);
-        PlayerPrefs.SetInt("s_number_8", first_left_9);
+        first_left_3 = PlayerPrefs.GetInt("s_number_3", 20);
+        first_left_4 = PlayerPrefs.GetInt("s_number_4", 20);
+        first_left_5 = PlayerPrefs.GetInt("s_number_5", 20);
+
+        first_left_6 = PlayerPrefs.GetInt("s_number_6", 20);
+        first_left_7 = PlayerPrefs.GetInt("s_number_7", 20);
+        first_left_8 = PlayerPrefs.GetInt("s_number_8", 20);
+
+        PlayerPrefs.SetInt("s_number_0", first_left_0);
+        PlayerPrefs.SetInt("s_number_1", first_left_1);
+        PlayerPrefs.SetInt("s_number_2", first_left_2);
+        PlayerPrefs.SetInt("s_number_3", first_left_3);
+        PlayerPrefs.SetInt("s_number_4", first_left_4);
+        PlayerPrefs.SetInt("s_number_5", first_left_5);
+        PlayerPrefs.SetInt("s_number_6", first_left_6);
+        PlayerPrefs.SetInt("s_number_7", first_left_7);
+        PlayerPrefs.SetInt("s_number_8", first_left_8);
 
 
 
@@ -170,7 +170,7 @@ public class main : MonoBehaviour {
         }
 
 
-        // This writes 0 for any slot that is not stored yet, so the reads below always find a key.
+        // This writes 0 for any slot that is not stored yet, so the reads below always find stick_selected_0 key.
         PlayerPrefs.SetInt("stick_Num", PlayerPrefs.GetInt("stick_Num", 0));
         PlayerPrefs.SetInt("line_Num", PlayerPrefs.GetInt("line_Num", 0));
         PlayerPrefs.SetInt("food_Num", PlayerPrefs.GetInt("food_Num", 0));
