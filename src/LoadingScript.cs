@@ -25,8 +25,7 @@ public class LoadingScript : MonoBehaviour
         operation = Application.LoadLevelAsync(level_name);
         while (!operation.isDone)
         {
-            float prg = operation.progress;
-            slider.GetComponent<UISlider>().value = prg;
+            slider.GetComponent<UISlider>().value = operation.progress;
             // Waits one frame between progress updates so the slider redraws.
             yield return 0;
         }
@@ -40,7 +39,6 @@ public class LoadingScript : MonoBehaviour
     /// </summary>
     void Update()
     {
-        float prg = operation.progress;
-        slider.GetComponent<UISlider>().value = prg;
+        slider.GetComponent<UISlider>().value = operation.progress;
     }
 }
